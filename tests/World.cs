@@ -1,0 +1,42 @@
+using System;
+using admob;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The engine's state is static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test begins in an empty stand-in world.</summary>
+public abstract class World
+{
+    protected World()
+    {
+        Engine.Reset();
+        Admob.Reset();
+        AdmobInterface.instance = null;
+        MouseClick.CanClick();
+    }
+
+    /// <summary>Plays the menu, then the level of this build index, made of Scenes.Level and build.</summary>
+    protected static void Level(int index, Action build)
+    {
+        Engine.AddScene("Menu", Scenes.Menu);
+        for (int i = 1; i <= index; i++) Engine.AddScene("Level" + i, i < index ? Scenes.Level : () => { Scenes.Level(); build(); });
+        Engine.AddScene("SelectLevel", Scenes.Select);
+        Load(0);
+        Load(index);
+    }
+
+    protected static void Load(int index)
+    {
+        SceneManager.LoadScene(index);
+        Engine.Run(0.05f);
+    }
+
+    protected static GameObject Find(string path) => GameObject.Find(path);
+
+    protected static T Find<T>(string path) => GameObject.Find(path).GetComponent<T>();
+
+    protected static string SpriteOf(string path) => Find<SpriteRenderer>(path).sprite.name;
+}
