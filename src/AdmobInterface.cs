@@ -89,17 +89,17 @@ public class AdmobInterface : MonoBehaviour//AdmobInterface.instance
     }
 
     /// <summary>
-    /// This removes the banner by the fixed name "defaultBanner", not by bannerID.
+    /// Removes the banner that ShowBanner showed under bannerID.
     /// </summary>
     public void RemoveBanner()
     {
-        Admob.Instance().removeBanner("defaultBanner");
+        Admob.Instance().removeBanner(bannerID);
     }
 
     #region------------------------看视频广告（或看视频后得到奖励）-----------------------------
 
     /// <summary>
-    /// This returns loadingMask as it stands, which may be null.
+    /// The mask layer is made on first use and kept across scenes like its owner.
     /// </summary>
     public GameObject LoadingMask
     {
@@ -107,6 +107,8 @@ public class AdmobInterface : MonoBehaviour//AdmobInterface.instance
         {
             if (loadingMask == null)
             {
+                loadingMask = new GameObject("LoadingMask");
+                DontDestroyOnLoad(loadingMask);
             }
             return loadingMask;
         }
@@ -132,11 +134,13 @@ public class AdmobInterface : MonoBehaviour//AdmobInterface.instance
     }
 
     /// <summary>
-    /// This waits 4 seconds and does nothing else.
+    /// Shows the mask while the video loads, for 4 seconds at most.
     /// </summary>
     IEnumerator ShowMask()
     {
+        LoadingMask.SetActive(true);
         yield return new WaitForSeconds(4f);
+        LoadingMask.SetActive(false);
     }
 
 
@@ -153,6 +157,8 @@ public class AdmobInterface : MonoBehaviour//AdmobInterface.instance
         {
             if (isFinished) //这一步检查是为了防止没看完广告就已经获得奖励的情况
             {
+                // The reward: the current level is skipped, as the NextLevel button does it.
+                GameObject.Find("Canvas/ScenesManager").GetComponent<ScenesManager>().NextLevel();
             }
 
         }

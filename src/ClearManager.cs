@@ -43,8 +43,8 @@ public class ClearManager : MonoBehaviour
                     //判断当前是否是场景二，如果是，则这个人要消失
                     if (GameObject.Find("Boy"))
                     {
-                        // When a "Boy" exists, it is set to opaque.
-                        GameObject.Find("Boy").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                        // When a "Boy" exists, it is set transparent.
+                        GameObject.Find("Boy").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 
                     }
                     GameObject.Find("Canvas/WinImage").GetComponent<ShowWinPicture>().ShowPic();//显示胜利画面，方法在show脚本上

@@ -18,11 +18,11 @@ public abstract class World
         MouseClick.CanClick();
     }
 
-    /// <summary>Plays the menu, then the level of this build index, made of Scenes.Level and build.</summary>
+    /// <summary>Plays the menu, then the level of this build index; each level is Scenes.Level and build.</summary>
     protected static void Level(int index, Action build)
     {
         Engine.AddScene("Menu", Scenes.Menu);
-        for (int i = 1; i <= index; i++) Engine.AddScene("Level" + i, i < index ? Scenes.Level : () => { Scenes.Level(); build(); });
+        for (int i = 1; i <= index; i++) Engine.AddScene("Level" + i, () => { Scenes.Level(); build(); });
         Engine.AddScene("SelectLevel", Scenes.Select);
         Load(0);
         Load(index);
