@@ -14,11 +14,9 @@ public static class Scenes
     public static Sprite Blank(string name) => new Sprite { name = name };
 
     /// <summary>A scene object at (x, y), under parent when one is given.</summary>
-    public static GameObject Make(string name, float x = 0, float y = 0, Transform parent = null) =>
-        Place(new GameObject(name), x, y, parent);
-
-    public static GameObject Place(GameObject g, float x, float y, Transform parent = null)
+    public static GameObject Make(string name, float x = 0, float y = 0, Transform parent = null)
     {
+        var g = new GameObject(name);
         g.transform.parent = parent;
         g.transform.position = new Vector3(x, y);
         return g;
@@ -32,7 +30,8 @@ public static class Scenes
         return g;
     }
 
-    public static GameObject Item(string name, string tag = "Item")
+    /// <summary>A tagged prefab with a sprite of its name and a collider.</summary>
+    public static GameObject ItemPrefab(string name, string tag = "Item")
     {
         GameObject item = Show(GameObject.Prefab(name), name);
         item.tag = tag;
@@ -97,7 +96,7 @@ public static class Scenes
             slot.AddComponent<BoxCollider2D>();
             bar.images.Add(slot);
         }
-        bar.image = Item("Dragged", "ItemImage");
+        bar.image = ItemPrefab("Dragged", "ItemImage");
         bar.image.GetComponent<BoxCollider2D>().isTrigger = true;
         var manager = Make("ScenesManager", 0, 0, canvas).AddComponent<ScenesManager>();
         manager.Smooth = 5;
@@ -125,10 +124,10 @@ public static class Scenes
     public static void Level1()
     {
         Level();
-        GameObject key = Item("Key");
+        GameObject key = ItemPrefab("Key");
         key.AddComponent<ItemPause>();
         Box("Box", -3, 0, key);
-        GameObject safe = Box("Safe", 3, 0, Item("Ipad", "Ipad"));
+        GameObject safe = Box("Safe", 3, 0, ItemPrefab("Ipad", "Ipad"));
         GameObject lockOfSafe = Show(Make("Lock", 3, 0, safe.transform), "Lock");
         lockOfSafe.AddComponent<Lock>();
         lockOfSafe.AddComponent<UseItem>();

@@ -18,11 +18,14 @@ public abstract class World
         MouseClick.CanClick();
     }
 
-    /// <summary>Plays the menu, then the level of this build index; each level is Scenes.Level and build.</summary>
+    /// <summary>
+    /// Registers the menu, 21 levels, each made of Scenes.Level and build, and the level select;
+    /// then plays the menu and the level of this build index.
+    /// </summary>
     protected static void Level(int index, Action build)
     {
         Engine.AddScene("Menu", Scenes.Menu);
-        for (int i = 1; i <= index; i++) Engine.AddScene("Level" + i, () => { Scenes.Level(); build(); });
+        for (int i = 1; i <= 21; i++) Engine.AddScene("Level" + i, () => { Scenes.Level(); build(); });
         Engine.AddScene("SelectLevel", Scenes.Select);
         Load(0);
         Load(index);
