@@ -49,10 +49,10 @@ namespace UnityEngine
                 if (!b.started && Send(b, "Start")) b.started = true;
             }
             Physics();
-            foreach (MonoBehaviour b in Behaviours()) Send(b, "Update");
+            foreach (MonoBehaviour b in Behaviours().Where(b => b.started)) Send(b, "Update");
             foreach (Coroutine c in coroutines.ToList())
                 if (c.owner == null || (c.wait -= Time.deltaTime) <= 0 && !c.Step()) coroutines.Remove(c);
-            foreach (MonoBehaviour b in Behaviours()) Send(b, "LateUpdate");
+            foreach (MonoBehaviour b in Behaviours().Where(b => b.started)) Send(b, "LateUpdate");
             foreach (Object o in destroyQueue.ToList()) Kill(o);
             destroyQueue.Clear();
             if (pendingScene >= 0) Load();
