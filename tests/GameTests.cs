@@ -34,8 +34,7 @@ public class GameTests : World
         Assert.Equal(new Vector3(3, 2), Find("UfoIpad(Clone)").transform.position);
         Assert.False(Find<TableControll>("Table").hasBall);
 
-        Find<ScenesManager>("Canvas/ScenesManager").ReStart();
-        Engine.Run(0.05f);
+        ReStart();
         Find<TableControll>("Table").Ball.GetComponent<Rigidbody2D>().gravityScale = 1;
         Player.Click(Find("BallItem"));
         Player.Drag(Find("Canvas/Slot0").transform.position, new Vector3(0, -2));
@@ -90,14 +89,12 @@ public class GameTests : World
         Engine.Run(0.5f);
         Assert.NotNull(Find("Canvas/ReStart"));
 
-        Find<ScenesManager>("Canvas/ScenesManager").ReStart();
-        Engine.Run(0.05f);
+        ReStart();
         StartDrops(FallenDown.ItemType.Ipad);
         CatchADrop();
         Assert.True(Find<Image>("Canvas/WinImage").color.a > 0);
 
-        Find<ScenesManager>("Canvas/ScenesManager").ReStart();
-        Engine.Run(0.05f);
+        ReStart();
         StartDrops(FallenDown.ItemType.Boom);
         CatchADrop();
         Assert.True(Find<Image>("Canvas/FaultImage").color.a > 0);

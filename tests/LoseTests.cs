@@ -23,8 +23,7 @@ public class LoseTests : World
         Assert.Null(Find("Canvas/NextLevel"));
         Assert.Null(Find("Canvas/Right"));
 
-        Find<ScenesManager>("Canvas/ScenesManager").ReStart();
-        Engine.Run(0.05f);
+        ReStart();
         Assert.Null(Find("Canvas/ReStart"));
         Object.Instantiate(mon, new Vector3(3, 0), new Quaternion());
         Engine.Run(0.05f);

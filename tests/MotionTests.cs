@@ -66,8 +66,7 @@ public class MotionTests : World
         Assert.True(Find("妈妈改").transform.position.x < 2);
         Assert.True(Find<Image>("Canvas/FaultImage").color.a > 0);
 
-        Find<ScenesManager>("Canvas/ScenesManager").ReStart();
-        Engine.Run(0.05f);
+        ReStart();
         Find<CantGetMove>("Rock").GetMove();
         Engine.Run(1);
         Assert.True(Find("Rock").transform.position.y < -2);

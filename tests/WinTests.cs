@@ -61,8 +61,7 @@ public class WinTests : World
         Assert.NotNull(Find("Canvas/ReStart"));
         Assert.Null(Find("Canvas/NextLevel"));
 
-        Find<ScenesManager>("Canvas/ScenesManager").ReStart();
-        Engine.Run(0.05f);
+        ReStart();
         Find<ClearManager>("BackGround").LevelCanWin(1);
         Player.Click(Find("Ipad"));
         Assert.True(Find<ScenesManager>("Canvas/ScenesManager").Clear);

@@ -37,6 +37,13 @@ public abstract class World
         Engine.Run(0.05f);
     }
 
+    /// <summary>The level's ReStart button, as a player presses it.</summary>
+    protected static void ReStart()
+    {
+        Find<ScenesManager>("Canvas/ScenesManager").ReStart();
+        Engine.Run(0.05f);
+    }
+
     protected static GameObject Find(string path) => GameObject.Find(path);
 
     protected static T Find<T>(string path) => GameObject.Find(path).GetComponent<T>();
