@@ -93,6 +93,7 @@ public static class Scenes
         {
             GameObject slot = Button("Slot" + i, -3 + 2 * i, -4, canvas);
             slot.GetComponent<Image>().sprite = bar.im;
+            slot.GetComponent<Image>().color = new Color(1, 1, 1, 0);
             slot.AddComponent<BoxCollider2D>();
             bar.images.Add(slot);
         }
@@ -151,6 +152,7 @@ public static class Scenes
         select.levelImage = LevelButton("LevelImage", new Color(1, 1, 1, 0));
         select.levelImage.tag = "LevelImage";
         select.levelImage1 = LevelButton("LockedImage", new Color(0.5f, 0.5f, 0.5f, 1));
+        select.levelImage1.tag = "LevelImage";
         for (int i = 1; i < SceneManager.sceneCountInBuildSettings - 1; i++) select.selectLevelImage.Add(Blank("Preview" + i));
     }
 

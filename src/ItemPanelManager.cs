@@ -130,15 +130,19 @@ public class ItemPanelManager : MonoBehaviour
 
     private void SortItemBox(int index)
     {
-        // Only sprites move; tags and colours stay on their slots.
+        // Sprites, colours and tags move together, so the slot left empty can't be used.
         for (int i = index; i < images.Count; i++)
         {
             if (i + 1 == images.Count)
             {
                 images[i].GetComponent<Image>().sprite = im;
+                images[i].GetComponent<Image>().color = new Color(1, 1, 1, 0);
+                images[i].tag = "Untagged";
                 return;
             }
             images[i].GetComponent<Image>().sprite = images[i + 1].GetComponent<Image>().sprite;
+            images[i].GetComponent<Image>().color = images[i + 1].GetComponent<Image>().color;
+            images[i].tag = images[i + 1].tag;
         }
 
     }

@@ -70,12 +70,12 @@ public class SelectLevel : MonoBehaviour
             {
                 SelectLevelToJump();
             }
-            else if (pointObj.tag == "LevelImage")
+            else if (pointObj.tag == "LevelImage" && images.Contains(pointObj))
             {
                 // Clears the previous choice back to transparent before highlighting the new one.
                 if (selectLevel - 1 >= 0)
                     images[selectLevel - 1].GetComponent<Image>().color = new Color(1, 1, 1, 0);
-                // IndexOf is -1 for a locked button, which gives level 0.
+                // Only unlocked buttons are in images, so a locked one is never chosen.
                 selectLevel = images.IndexOf(pointObj) + 1;
                 pointObj.GetComponent<Image>().color = new Color(1, 1, 1, 1);
                 // selectLevelImage needs one sprite per unlocked level in the same order.

@@ -62,6 +62,8 @@ public class ItemTests : World
         Assert.Null(Find("Safe/Lock"));
         Assert.True(Find<BoxCollider2D>("Safe").enabled);
         Assert.Equal(new[] { "Lader", "Rope", "Empty", "Empty" }, Slots());
+        Assert.Equal("Untagged", Find("Canvas/Slot2").tag);
+        Assert.Equal(0, Find<Image>("Canvas/Slot2").color.a);
 
         Player.Drag(Slot(0), new Vector3(-4, -1));
         Assert.Equal(1, Find<SpriteRenderer>("LaderPlace").color.a);
@@ -101,6 +103,8 @@ public class ItemTests : World
         Assert.Null(Find("LockedBox"));
         Assert.Equal(new Vector3(-5, 0), Find("Crown").transform.position);
         Assert.Equal(new[] { "Claw", "Red", "Red", "Empty" }, Slots());
+        Assert.Equal("Untagged", Find("Canvas/Slot3").tag);
+        Assert.Equal(0, Find<Image>("Canvas/Slot3").color.a);
 
         Player.Drag(Slot(0), new Vector3(-2, 0));
         Assert.Equal("PosterDown", SpriteOf("Poster"));

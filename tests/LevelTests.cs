@@ -14,8 +14,8 @@ public class LevelTests : World
         Load(22);
         var buttons = Find("SelectLevel").transform.Cast<Transform>().ToList();
         Assert.Equal(21, buttons.Count);
-        Assert.All(buttons.Take(20), b => Assert.Equal("LevelImage", b.tag));
-        Assert.NotEqual("LevelImage", buttons[20].tag);
+        Assert.All(buttons.Take(20), b => Assert.Equal("LevelImage(Clone)", b.gameObject.name));
+        Assert.Equal("LockedImage(Clone)", buttons[20].gameObject.name);
         Assert.Equal("21", buttons[20].GetChild(0).GetComponent<Text>().text);
         for (int i = 0; i < buttons.Count; i++) buttons[i].position = new Vector3(-6 + i % 7 * 2, 3 - i / 7 * 2);
 
@@ -25,7 +25,9 @@ public class LevelTests : World
         Assert.Equal(1, buttons[4].GetComponent<Image>().color.a);
         Assert.Equal("Preview5", SpriteOf("SelectImage"));
         Player.Click(buttons[20].gameObject);
+        Player.Click(buttons[20].gameObject);
         Assert.Equal(5, Find<SelectLevel>("SelectLevel").selectLevel);
+        Assert.Equal("Preview5", SpriteOf("SelectImage"));
         Player.Click(buttons[4].gameObject);
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
 
