@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class Baseball : MonoBehaviour
 {
-    private GameObject go;
+    private GameObject door;
 
 
     void Start()
     {
-        go = GameObject.Find("门");
+        door = GameObject.Find("门");
 
 
 
@@ -19,7 +19,7 @@ public class Baseball : MonoBehaviour
 
     void Update()
     {
-        if (go.GetComponent<SpriteRenderer>().sprite.name == "门")
+        if (door.GetComponent<SpriteRenderer>().sprite.name == "门")
         {
             GetComponent<BoxCollider2D>().enabled = true;
         }

@@ -20,11 +20,11 @@ public class BookManager : MonoBehaviour
         {
             Books.Add(child.gameObject);
         }
-        foreach (Transform anthor in gameObject.transform.GetChild(1))
+        foreach (Transform fallenBook in gameObject.transform.GetChild(1))
         {
-            FallenBooks.Add(anthor.gameObject);
+            FallenBooks.Add(fallenBook.gameObject);
             // Each fallen image stays hidden until its matching book is clicked.
-            anthor.gameObject.GetComponent<SpriteRenderer>().enabled = false;
+            fallenBook.gameObject.GetComponent<SpriteRenderer>().enabled = false;
         }
     }
 
@@ -33,7 +33,7 @@ public class BookManager : MonoBehaviour
         ClickItem(Books, FallenBooks);
     }
 
-    public void ClickItem(List<GameObject> List1, List<GameObject> List2)
+    public void ClickItem(List<GameObject> books, List<GameObject> fallenBooks)
     {
         if (Input.GetMouseButtonDown(0))
         {
@@ -47,24 +47,24 @@ public class BookManager : MonoBehaviour
             // Only objects tagged "LastFind" react to a click.
             if (go.tag == "LastFind")       //只有最后查看的书才能被点击，检测合法性
             {
-                for (int i = 0; i < List1.Count; i++)
+                for (int i = 0; i < books.Count; i++)
                 {
-                    if (List1[i] == go)     //若该物体存在，则
+                    if (books[i] == go)     //若该物体存在，则
                     {
-                        // The same index t is used in both lists, so removing from both keeps the
+                        // The same index is used in both lists, so removing from both keeps the
                         // pairing aligned.
-                        int t = List1.IndexOf(go);    //获取该物体的下标
+                        int index = books.IndexOf(go);    //获取该物体的下标
 
                         //List直接做为参数，引用的传递可能造成破坏！
 
-                        List2[t].gameObject.GetComponent<SpriteRenderer>().enabled = true;  //显示层打开
-                        List2.RemoveAt(t);    //在准确的书架上移除落下的图片
-                        List1.Remove(go);     //移除可以点击的和已经非法点击的书本
+                        fallenBooks[index].GetComponent<SpriteRenderer>().enabled = true;  //显示层打开
+                        fallenBooks.RemoveAt(index);    //在准确的书架上移除落下的图片
+                        books.Remove(go);     //移除可以点击的和已经非法点击的书本
 
                         // Once the last book is cleared, the iPad spawns at that book's position
                         // and limit 0 is sent; ClearManager ignores limit 0 apart from re-running
                         // CanWin.
-                        if (List1.Count == 0)
+                        if (books.Count == 0)
                         {
                             //显示Ipad出现
                             Instantiate(iPad, go.transform.position, go.transform.rotation);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Runs a one-shot motion that lasts until angle, meaning the seconds elapsed, passes 1.2; then it
+/// Runs a one-shot motion that lasts until time, the seconds elapsed, passes 1.2; then it
 /// runs an end action that depends on moveType.
 /// </summary>
 public class CantGetMove : MonoBehaviour
@@ -19,7 +19,7 @@ public class CantGetMove : MonoBehaviour
     }
 
     private bool canMove;  //物体准备移动并删除
-    private float angle;
+    private float time;
 
     private Vector3 pos;
 
@@ -27,7 +27,7 @@ public class CantGetMove : MonoBehaviour
 
     void Start()
     {
-        angle = 0;
+        time = 0;
         canMove = false;
         pos = transform.position;           //记录起点坐标
     }
@@ -49,36 +49,36 @@ public class CantGetMove : MonoBehaviour
                 // after the object has been reset.
                 StopMove();
 
-                angle += Time.deltaTime;
+                time += Time.deltaTime;
                 // The vertical speed is sin(10t), so the object bobs about once every 0.63 s.
-                transform.position += new Vector3(0, Time.deltaTime * Mathf.Sin(angle * 10));  //正弦运动
+                transform.position += new Vector3(0, Time.deltaTime * Mathf.Sin(time * 10));  //正弦运动
                 break;
             case MoveType.FallMove:
                 Fault();
 
-                angle += Time.deltaTime;
+                time += Time.deltaTime;
                 // The speed grows as 10t, so after 1.2 s it moves down about 12 units per second.
-                transform.position += new Vector3(0, Time.deltaTime * -10 * angle);            //自由下落   
+                transform.position += new Vector3(0, Time.deltaTime * -10 * time);            //自由下落   
 
                 break;
             case MoveType.MomWithBaseball:
                 Baseball();
 
-                angle += Time.deltaTime;
+                time += Time.deltaTime;
                 transform.position += new Vector3(0, Time.deltaTime * 0.8f);
 
                 break;
             case MoveType.IpadWithBaseball:
                 GetIpad();
 
-                angle += Time.deltaTime;
+                time += Time.deltaTime;
                 transform.position += new Vector3(0, Time.deltaTime * 0.8f);
 
                 break;
             case MoveType.TrunMomWithBaseball:
                 TurnMom();
 
-                angle += Time.deltaTime;
+                time += Time.deltaTime;
                 transform.position += new Vector3(0, Time.deltaTime * 0.8f);
                 break;
 
@@ -93,7 +93,7 @@ public class CantGetMove : MonoBehaviour
     private void StopMove()
     {
         // The threshold is 1.2 s of accumulated time.
-        if (angle > 1.2f)   //运动一秒钟
+        if (time > 1.2f)   //运动一秒钟
         {
             // The object is made transparent and moved back to its start point so that GetMove can
             // replay it.
@@ -105,7 +105,7 @@ public class CantGetMove : MonoBehaviour
 
     private void Fault()
     {
-        if (angle > 1.2f)   //运动一秒钟
+        if (time > 1.2f)   //运动一秒钟
         {
             GameObject.Find("Canvas/FaultImage").GetComponent<ShowWinPicture>().ShowPic();
             StopMove();
@@ -114,7 +114,7 @@ public class CantGetMove : MonoBehaviour
 
     private void Baseball()
     {
-        if (angle > 1.2f)   //运动一秒钟
+        if (time > 1.2f)   //运动一秒钟
         {
             StopMove();                     //调用停止运动功能
             GameObject.Find("正窗帘/窗帘右").GetComponent<OpenBox>().Open();//打开窗帘
@@ -126,7 +126,7 @@ public class CantGetMove : MonoBehaviour
 
     private void GetIpad()
     {
-        if (angle > 1.2f)   //运动一秒钟
+        if (time > 1.2f)   //运动一秒钟
         {
             StopMove();                               //调用停止运动功能
             // The object found as "Ipad" is lowered by 0.3 and limit 1 is granted.
@@ -138,7 +138,7 @@ public class CantGetMove : MonoBehaviour
 
     private void TurnMom()
     {
-        if (angle > 1.2f)   //运动一秒钟
+        if (time > 1.2f)   //运动一秒钟
         {
             StopMove();     //调用停止运动功能
             GameObject mom = GameObject.Find("妈妈改");
@@ -156,7 +156,7 @@ public class CantGetMove : MonoBehaviour
         // Calls made while a motion is running are ignored, so the timer is not restarted.
         if (canMove == true) return;
         canMove = true;
-        angle = 0;
+        time = 0;
         GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);   //不透明可见，应当移动图片到下一层，用于半场景二
     }
 

@@ -54,7 +54,7 @@ public class Car : MonoBehaviour
     }
 
     /// <summary>
-    /// The car moves to move.position with a duration argument of 1, and an iPad is spawned where
+    /// The car moves to move.position at a speed of 1, and an iPad is spawned where
     /// the car started.
     /// </summary>
     public void MoveCar()

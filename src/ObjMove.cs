@@ -3,7 +3,7 @@ using UnityEngine;
 public class ObjMove : MonoBehaviour
 {
     private Vector3 to;
-    private float time;
+    private float speed;
     private bool move;
 
     // Start is called before the first frame update
@@ -18,10 +18,10 @@ public class ObjMove : MonoBehaviour
         LerpMove();
     }
 
-    public void SetMove(Vector3 to, float time)
+    public void SetMove(Vector3 to, float speed)
     {
         this.to = to;
-        this.time = time;
+        this.speed = speed;
         move = true;
     }
 
@@ -29,9 +29,9 @@ public class ObjMove : MonoBehaviour
     {
         if (move)
         {
-            // Moves a fraction time*deltaTime of the remaining gap each frame, e.g. time 1 at 60
+            // Moves a fraction speed*deltaTime of the remaining gap each frame, e.g. speed 1 at 60
             // fps covers about 1.7% per frame, so it slows near the end.
-            this.transform.position = Vector3.Lerp(transform.position, to, time * Time.deltaTime);
+            this.transform.position = Vector3.Lerp(transform.position, to, speed * Time.deltaTime);
             // Exact equality is reached only when the gap falls under Vector3's comparison
             // tolerance; until then move stays true.
             if (transform.position == to)

@@ -13,7 +13,7 @@ public class ScenesManager : MonoBehaviour
     /// <summary>
     /// true aims the camera at the left view (x 0), false at the right view (x 7.6).
     /// </summary>
-    private bool LeftButton = true;
+    private bool leftView = true;
     // Start is called before the first frame update
     void Start()
     {
@@ -38,7 +38,7 @@ public class ScenesManager : MonoBehaviour
 
     private void LateUpdate()
     {
-        if (LeftButton)
+        if (leftView)
         {
             // Eases toward the target every frame; z -10 keeps the 2D scene in front of the
             // camera.
@@ -53,14 +53,14 @@ public class ScenesManager : MonoBehaviour
 
     public void ToRight()
     {
-        LeftButton = false;
+        leftView = false;
         rightButton.SetActive(false);
         leftButton.SetActive(true);
     }
 
     public void ToLeft()
     {
-        LeftButton = true;
+        leftView = true;
         leftButton.SetActive(false);
         rightButton.SetActive(true);
     }

@@ -29,8 +29,7 @@ public class UseItem : MonoBehaviour
                 case "Lader":
                     // Full opacity shows the placed item, which starts out faded.
                     this.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
-                    // LevelCanWin's argument differs by item (1 here, 2 for the crossline) and is
-                    // kept as given.
+                    // LevelCanWin's argument differs by item (1 here, 2 for the crossline).
                     GameObject.Find("BackGround").GetComponent<ClearManager>().LevelCanWin(1);
                     break;
                 case "Broom":
@@ -88,10 +87,10 @@ public class UseItem : MonoBehaviour
             switch (itemName)
             {
                 case "Hammer":
-                    SpriteRenderer sprite = GetComponent<SpriteRenderer>();
-                    if (sprite.sprite.name == "Red123")
+                    SpriteRenderer targetRenderer = GetComponent<SpriteRenderer>();
+                    if (targetRenderer.sprite.name == "Red123")
                     {
-                        sprite.color = new Color(1, 1, 1, 1);
+                        targetRenderer.color = new Color(1, 1, 1, 1);
                         transform.parent.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                         GameObject.Find("Key").transform.position = transform.position;
                         GameObject.Find("Door").GetComponent<Door>().ShowMom();
@@ -102,8 +101,8 @@ public class UseItem : MonoBehaviour
                     // canWin is read before the shard is hit to pick the tablet or the door
                     // outcome.
                     bool realWin = GameObject.Find("BackGround").GetComponent<ClearManager>().canWin;
-                    SpriteRenderer ss = GetComponent<SpriteRenderer>();
-                    if (ss.sprite.name == "碎片1")
+                    SpriteRenderer shardRenderer = GetComponent<SpriteRenderer>();
+                    if (shardRenderer.sprite.name == "碎片1")
                     {
                         if (realWin)
                         {
@@ -117,7 +116,7 @@ public class UseItem : MonoBehaviour
                             GameObject.Find("门").GetComponent<Door>().ShowMom();
                         }
                     }
-                    else if (ss.sprite.name == "碎片2")
+                    else if (shardRenderer.sprite.name == "碎片2")
                     {
                         // Hitting the second shard loses the level.
                         GameObject.Find("Canvas/FaultImage").GetComponent<ShowWinPicture>().ShowPic();
@@ -125,8 +124,8 @@ public class UseItem : MonoBehaviour
                     }
                     break;
                 case "Key":
-                    SpriteRenderer spriteR = GetComponent<SpriteRenderer>();
-                    if (spriteR.sprite.name == "Lock")
+                    SpriteRenderer lockRenderer = GetComponent<SpriteRenderer>();
+                    if (lockRenderer.sprite.name == "Lock")
                     {
                         // Needs a Lock component on this object.
                         GetComponent<Lock>().Unlock();
@@ -134,29 +133,29 @@ public class UseItem : MonoBehaviour
                     }
                     break;
                 case "Stick":
-                    SpriteRenderer spriteRr = GetComponent<SpriteRenderer>();
-                    if (spriteRr.sprite.name == "CrossLine")
+                    SpriteRenderer crossLineRenderer = GetComponent<SpriteRenderer>();
+                    if (crossLineRenderer.sprite.name == "CrossLine")
                     {
-                        spriteRr.color = new Color(1, 1, 1, 1);
+                        crossLineRenderer.color = new Color(1, 1, 1, 1);
                         GetComponent<ForwardMove>().GetMove();
                         GameObject.Find("BackGround").GetComponent<ClearManager>().LevelCanWin(2);
                         GameObject.Find("Canvas").GetComponent<ItemPanelManager>().canUse = true;
                     }
                     break;
                 case "BaseballStick":
-                    SpriteRenderer spriteRR = GetComponent<SpriteRenderer>();
-                    if (spriteRR.sprite.name == "WithBaseballStick")
+                    SpriteRenderer stickRenderer = GetComponent<SpriteRenderer>();
+                    if (stickRenderer.sprite.name == "WithBaseballStick")
                     {
-                        spriteRR.color = new Color(1, 1, 1, 1);
+                        stickRenderer.color = new Color(1, 1, 1, 1);
                         GetComponent<CantGetMove>().GetMove();
                         GameObject.Find("Canvas").GetComponent<ItemPanelManager>().canUse = true;
                     }
                     break;
                 case "Red":
-                    SpriteRenderer spriteRRR = GetComponent<SpriteRenderer>();
-                    if (spriteRRR.sprite.name == "RedLine")
+                    SpriteRenderer redLineRenderer = GetComponent<SpriteRenderer>();
+                    if (redLineRenderer.sprite.name == "RedLine")
                     {
-                        spriteRRR.color = new Color(1, 1, 1, 1);
+                        redLineRenderer.color = new Color(1, 1, 1, 1);
                         GameObject.Find("Car").GetComponent<Car>().MoveCar();
                         GameObject.Find("Canvas").GetComponent<ItemPanelManager>().canUse = true;
                     }
