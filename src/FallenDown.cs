@@ -23,7 +23,7 @@ public class FallenDown : MonoBehaviour
         switch (itemType)
         {
             case ItemType.Ipad:
-                speed = Random.Range(7f, 10f); ;
+                speed = Random.Range(7f, 10f);
                 break;
             case ItemType.Boom:
                 speed = Random.Range(1f, 3f);

@@ -22,11 +22,11 @@ public class MouseClick : MonoBehaviour
             //返回值储存之后判断用
             RaycastHit2D hit;
             //将点击屏幕的坐标转换到世界坐标系上（视图坐标系不可以用于raycast碰撞找物体）
-            Vector3 last;
+            Vector3 worldPoint;
             // Mouse position is converted to world space because raycasts cannot use screen
             // coordinates.
-            last = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            Vector2 position = new Vector2(last.x, last.y);
+            worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector2 position = new Vector2(worldPoint.x, worldPoint.y);
             //从转换后的世界坐标处发射一条方向为零的射线，检测该点上的collider，并把碰撞的信息存储到hit里
             hit = Physics2D.Raycast(position, Vector2.zero);
             //使用射线：如果碰到collider2D如果有值的话，执行以下操作（返回物体）：
@@ -34,8 +34,7 @@ public class MouseClick : MonoBehaviour
             {
                 return null;
             }
-            GameObject go = hit.collider.gameObject;
-            return go;
+            return hit.collider.gameObject;
         }
         // While clicks are blocked every caller sees null, as if nothing was hit.
         return null;

@@ -56,7 +56,7 @@ public class ShowWinPicture : MonoBehaviour
         if (winType)
         {
             GameObject.Find("Canvas/ScenesManager").GetComponent<ScenesManager>().HideButton();
-            nextLevel.gameObject.SetActive(true);
+            nextLevel.SetActive(true);
             nextLevel.GetComponent<Image>().color = new Color(1, 1, 1, time);
             reStart.SetActive(true);
             reStart.GetComponent<Image>().color = new Color(1, 1, 1, time);

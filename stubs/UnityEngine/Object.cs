@@ -66,7 +66,6 @@ namespace UnityEngine
         /// <summary>Host side: a template outside the scene, that Instantiate copies.</summary>
         public static GameObject Prefab(string name) => new GameObject(name) { prefab = true };
 
-        public GameObject gameObject => this;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         internal GameObject Root => transform.parent == null ? this : transform.parent.gameObject.Root;
         internal bool InScene => !destroyed && !Root.prefab;
