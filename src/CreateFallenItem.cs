@@ -36,13 +36,13 @@ public class CreateFallenItem : MonoBehaviour
         }
     }
 
-    private void RandomItem(int count)
+    private void RandomItem(int roll)
     {
-        if (count < 10)
+        if (roll < 10)
         {
             Instantiate(fallenItems[0], transform.position + createPoint, transform.rotation);
         }
-        else if (count < 40)
+        else if (roll < 40)
         {
             Instantiate(fallenItems[1], transform.position + createPoint, transform.rotation);
         }
